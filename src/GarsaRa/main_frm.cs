@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+using StringTables;
 
 namespace AppShell
 {
@@ -19,10 +21,15 @@ namespace AppShell
 
         private static Settings fc;
 
-        public static Settings Context
+        public static Settings Context()
         {
-            get { return fc; }
-            set { fc = value; }
+            return fc ?? (fc = Settings.Load());
+        }
+
+        // The program's data folder: the settings, the transfer file and the results database.
+        public static string DataFolder()
+        {
+            return Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), StringTable.GetString2())).FullName;
         }
 
     }
