@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -135,7 +136,7 @@ namespace AppShell
 			}
 		}
 
-		private static void AddItems(TreeNode parent, System.Collections.Generic.List<Item> items)
+		private static void AddItems(TreeNode parent, List<Item> items)
 		{
 			foreach (Item item in items)
 				parent.Nodes.Add(item.Title).Tag = item;

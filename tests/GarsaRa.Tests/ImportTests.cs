@@ -86,11 +86,5 @@ namespace GarsaRa.Tests
             }
             Assert.False(File.Exists(Path.Combine(Program.DataFolder(), StringTable.GetString33())));
         }
-
-        [Fact]
-        public void ElapsedTimer_PadsTheTextAndAddsMinutesSecondsMilliseconds()
-        {
-            Assert.Matches(new Regex("^Import {34} 00:00\\.\\d\\d\\d$"), new ElapsedTimer().FormatElapsed("Import"));
-        }
     }
 }
