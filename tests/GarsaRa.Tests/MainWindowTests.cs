@@ -127,7 +127,12 @@ namespace GarsaRa.Tests
                 form.Show();
                 ExpanderPanel info = Ui.Find<ExpanderPanel>(form, StringTable.GetString38());
                 Assert.True(info.Visible);
-                info.GetClickAction()();
+                // Another window uncovers part of the line, then the user clicks its close box.
+                info.Update();
+                info.Invalidate(new Rectangle(300, 8, 80, 15));
+                info.Update();
+                int height = TextRenderer.MeasureText(info.Text, info.Font).Height;
+                Ui.Click(info, new Point(info.ClientSize.Width - height + 1, height >> 1));
                 Assert.False(info.Visible);
             }
             Assert.True(Settings.Load().HideBridavanPlusInfo);

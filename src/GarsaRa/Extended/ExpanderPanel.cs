@@ -83,7 +83,7 @@ namespace AppShell
 
             e.Graphics.DrawPath(pen, path);
 
-            var textRect = e.ClipRectangle;
+            var textRect = ClientRectangle;
             textRect.X +=6;
             textRect.Width = size.Width;
             textRect.Height = size.Height;
@@ -91,7 +91,7 @@ namespace AppShell
             e.Graphics.FillRectangle(background, textRect);
             e.Graphics.DrawString(Text, Font, foreground, textRect);
 
-            _rect = e.ClipRectangle;
+            _rect = ClientRectangle;
             _rect.X = _rect.Width - 4 - size.Height;
             _rect.Y = (size.Height >> 1) - 5;
             _rect.Width = 11;
