@@ -10,7 +10,7 @@ namespace AppShell
         [DataMember(Name = "a")]
         public int Depth { get; set; }
         [DataMember(Name = "b")]
-        public new List<Item> Name { get; set; }
+        public List<Item> Items { get; set; }
 
     }
 

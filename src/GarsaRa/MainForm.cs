@@ -131,7 +131,7 @@ namespace AppShell
 				foreach (FolderNode folder in record.Folders)
 					AddItems(node.Nodes.Add(folder.Describe()), folder.Children);
 				foreach (ContainerNode container in record.Containers)
-					AddItems(node.Nodes.Add(container.Describe()), container.Name);
+					AddItems(node.Nodes.Add(container.Describe()), container.Items);
 				AddItems(node, record.Entries);
 			}
 		}

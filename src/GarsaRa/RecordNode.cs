@@ -10,7 +10,7 @@ namespace AppShell
         [DataMember(Name = "a")]
         public int Index { get; set; }
         [DataMember(Name = "b")]
-        public new int Name { get; set; }
+        public int Id { get; set; }
         [DataMember(Name = "c")]
         public string Title { get; set; }
         [DataMember(Name = "d")]
@@ -22,13 +22,13 @@ namespace AppShell
 
         public override int GetHashCode()
         {
-            return this.Name.GetHashCode() + this.Title.GetHashCode();
+            return this.Id.GetHashCode() + this.Title.GetHashCode();
         }
 
         public override bool Equals(object obj)
         {
             RecordNode other = obj as RecordNode;
-            return other != null && this.Name == other.Name && this.Title == other.Title;
+            return other != null && this.Id == other.Id && this.Title == other.Title;
         }
     }
 }

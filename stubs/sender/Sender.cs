@@ -30,8 +30,7 @@ static class Sender
     static RecordNode ParseRecord(string text)
     {
         string[] f = text.Split('|');
-        RecordNode record = new RecordNode { Name = int.Parse(f[0]), Title = f[1], Entries = ParseItems(f[4]), Folders = new List<FolderNode>(), Containers = new List<ContainerNode>() };
-        ((NodeBase)record).Name = f[0] + " " + f[1];
+        RecordNode record = new RecordNode { Name = f[0] + " " + f[1], Id = int.Parse(f[0]), Title = f[1], Entries = ParseItems(f[4]), Folders = new List<FolderNode>(), Containers = new List<ContainerNode>() };
         string[] folder = f[2].Split('/');
         if (folder.Length == 3)
         {
@@ -42,8 +41,7 @@ static class Sender
         string[] container = f[3].Split('/');
         if (container.Length == 2)
         {
-            ContainerNode node = new ContainerNode { Name = ParseItems(container[1]) };
-            ((NodeBase)node).Name = container[0];
+            ContainerNode node = new ContainerNode { Name = container[0], Items = ParseItems(container[1]) };
             record.Containers.Add(node);
         }
         return record;

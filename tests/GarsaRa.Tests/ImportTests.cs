@@ -20,11 +20,9 @@ namespace GarsaRa.Tests
             Item lines = new Item { Title = "PostLines", Path = @"C:\src\cu80.txt", Size = 1200, Revision = 3 };
             FolderNode folder = new FolderNode { Name = "Code", Children = new List<Item> { lines } };
             ((NodeBase)folder).Name = "Functions";
-            ContainerNode container = new ContainerNode { Name = new List<Item> { new Item { Title = "SalesHeader" } } };
-            ((NodeBase)container).Name = "Variables";
-            RecordNode record = new RecordNode { Name = 80, Title = "Sales-Post", Entries = new List<Item> { new Item { Title = "OnRun" } },
+            ContainerNode container = new ContainerNode { Name = "Variables", Items = new List<Item> { new Item { Title = "SalesHeader" } } };
+            RecordNode record = new RecordNode { Name = "Codeunit 80", Id = 80, Title = "Sales-Post", Entries = new List<Item> { new Item { Title = "OnRun" } },
                 Folders = new List<FolderNode> { folder }, Containers = new List<ContainerNode> { container } };
-            ((NodeBase)record).Name = "Codeunit 80";
             return record;
         }
 
