@@ -7,35 +7,35 @@ namespace AppShell
 {
     public class VersionScanner
     {
-        private int containing_int;
-        private string containing_string;
+        private int majorVersion;
+        private string valueName;
 
         public int MajorVersion
         {
-            get { return containing_int; }
-            set { containing_int = value; }
+            get { return majorVersion; }
+            set { majorVersion = value; }
         }
 
         public string ValueName
         {
-            get { return containing_string; }
-            set { containing_string = value; }
+            get { return valueName; }
+            set { valueName = value; }
         }
 
         public VersionScanner()
         {
-            int           what_system;
-            string        what_release;
+            int major;
+            string folder;
 
-            ReadVersion(out what_system, out what_release);
+            ReadVersion(out major, out folder);
 
-            if (what_release.Length > 0)
+            if (folder.Length > 0)
             {
-                what_release = what_release.Substring(0, what_release.Length - 1);
+                folder = folder.Substring(0, folder.Length - 1);
             }
             
-            MajorVersion = what_system;
-            ValueName = what_release;
+            MajorVersion = major;
+            ValueName = folder;
 
             return;
 
@@ -43,19 +43,19 @@ namespace AppShell
 
         private List<string> ReadValueNames(string s)     // gets registry data pointed to by "s"
         {
-            List<string> Data_n_names;
+            List<string> valueNames;
 
             RegistryKey parent_key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);       
             RegistryKey regKey = parent_key.OpenSubKey(s, false);       // get the registry branch requested
             
-            Data_n_names = (regKey != null) ? (regKey.GetValueNames().ToList()) : (new List<string>());     // read list of branch children 
+            valueNames = (regKey != null) ? (regKey.GetValueNames().ToList()) : (new List<string>());     // read list of branch children 
 
             if (regKey != null)
             {
                 regKey.Close();
             }
             parent_key.Close();
-            return Data_n_names;     // return the value names of the requested branch
+            return valueNames;     // return the value names of the requested branch
 
         }
 
@@ -66,30 +66,30 @@ namespace AppShell
 
         }
 
-        private void ReadVersion(out int what_num, out string what_rel)      
+        private void ReadVersion(out int major, out string folder)      
         {
-            what_num = 0;                       // start by assuming it's "invalid"
-            what_rel = string.Empty;
+            major = 0;                       // start by assuming it's "invalid"
+            folder = string.Empty;
 
-            List<string> Reg_children = ReadCurrentVersionValues();
+            List<string> folders = ReadCurrentVersionValues();
 
-            foreach (string entry in Reg_children)
+            foreach (string entry in folders)
             {
-                if (entry.EndsWith(StringTable.GetString153()) && (what_num < 7))
+                if (entry.EndsWith(StringTable.GetString153()) && (major < 7))
                 {
-                    what_num = 7;
-                    what_rel = entry;
+                    major = 7;
+                    folder = entry;
                 }
-                if (entry.EndsWith(StringTable.GetString154()) && (what_num < 8))
+                if (entry.EndsWith(StringTable.GetString154()) && (major < 8))
                 {
-                    what_num = 8;
-                    what_rel = entry;
+                    major = 8;
+                    folder = entry;
                 }
 
-                if (entry.EndsWith(StringTable.GetString155()) && (what_num < 9))
+                if (entry.EndsWith(StringTable.GetString155()) && (major < 9))
                 {
-                    what_num = 9;
-                    what_rel = entry;
+                    major = 9;
+                    folder = entry;
                 }
             }
         }
