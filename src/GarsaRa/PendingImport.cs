@@ -14,15 +14,15 @@ namespace AppShell
 
         public static PendingImport Load(string path)
         {
-            string n = path + StringTable.GetString151();
-            if (!File.Exists(n)) { return null; }
-            FileStream fs = new FileStream(n, FileMode.Open, FileAccess.Read);
+            string transferFile = path + StringTable.GetString151();
+            if (!File.Exists(transferFile)) { return null; }
+            FileStream fs = new FileStream(transferFile, FileMode.Open, FileAccess.Read);
             DataContractSerializer dcs = new DataContractSerializer(typeof(PendingImport));
-            PendingImport x = (PendingImport)dcs.ReadObject(fs);
+            PendingImport import = (PendingImport)dcs.ReadObject(fs);
             fs.Close();
             fs.Dispose();
-            File.Delete(n);
-            return x;
+            File.Delete(transferFile);
+            return import;
 
         }
 

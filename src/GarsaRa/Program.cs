@@ -19,11 +19,11 @@ namespace AppShell
         }
 
 
-        private static Settings fc;
+        private static Settings settings;
 
         public static Settings Context()
         {
-            return fc ?? (fc = Settings.Load());
+            return settings ?? (settings = Settings.Load());
         }
 
         // The program's data folder: the settings, the transfer file and the results database.

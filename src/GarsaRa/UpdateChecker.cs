@@ -16,8 +16,8 @@ namespace AppShell
         //returns true if an update is needed
         public static bool IsUpdateAvailable()
         {
-            string upstreamPageData = FindReleaseValue(SplitTags(DownloadPage(StringTable.GetString158())));
-            return (!string.IsNullOrWhiteSpace(upstreamPageData) && upstreamPageData != GetCurrentVersion());
+            string upstreamVersion = FindReleaseValue(SplitTags(DownloadPage(StringTable.GetString158())));
+            return (!string.IsNullOrWhiteSpace(upstreamVersion) && upstreamVersion != GetCurrentVersion());
         }
 
         private static string DownloadPage(string u)
@@ -68,7 +68,7 @@ namespace AppShell
             return r;
         }
 
-        //get building release date from data
+        //get the published version from the data
         private static string FindReleaseValue(List<string> s)
         {
             for (int x = 0; x < s.Count; x++)
