@@ -32,7 +32,7 @@ namespace AppShell
 			InitializeComponent();
 			ApplyFont();
 			pnlPlusInfo.Visible = !Program.Context().HideBridavanPlusInfo;
-			pnlPlusInfo.SetClickAction(HidePlusInfo);
+			pnlPlusInfo.ClickAction = HidePlusInfo;
 			LoadDatabase();
 		}
 

@@ -20,14 +20,10 @@ namespace AppShell
             set { _text = value; }
         }
 
-        public Action GetClickAction()
+        public Action ClickAction
         {
-            return _onClick;
-        }
-
-        public void SetClickAction(Action value)
-        {
-            _onClick = value;
+            get { return _onClick; }
+            set { _onClick = value; }
         }
 
         #endregion
@@ -59,9 +55,9 @@ namespace AppShell
             var x = me.Location.X;
             var y = me.Location.Y;
 
-            if ((_rect.X <= x) && (_rect.X + _rect.Width >= x) && (_rect.Y <= y) && (_rect.Y + _rect.Height >= y) && (GetClickAction() != null))
+            if ((_rect.X <= x) && (_rect.X + _rect.Width >= x) && (_rect.Y <= y) && (_rect.Y + _rect.Height >= y) && (ClickAction != null))
             {
-                GetClickAction()();
+                ClickAction();
             }
         }
 
